@@ -7,7 +7,7 @@ namespace DotNetPluginCommon
     /// Laid out sequentially for native exchange, so field order and sizes must match the native
     /// record; reordering or resizing any field breaks marshaling.
     /// </summary>
-    public struct TSLFieldInfo
+    public struct TSLLookupFieldInfo
     {
         public DbFarType DbFarType;
 

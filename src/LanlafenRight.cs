@@ -1,0 +1,9 @@
+namespace DotNetPluginCommon
+{
+    /// <summary>
+    /// A code table of the host's, passed to it by value; callers cast the host's number.
+    /// </summary>
+    public enum LanlafenRight
+    {
+    }
+}
