@@ -573,7 +573,7 @@ namespace DotNetPluginCommon
         /// Checks every engine right packed into nRight against the native security check. All of
         /// them must be granted for this to return true.
         /// </summary>
-        private static bool SEC_GetRight(LanlafenSubsystem nSys, LanlafenForm nForm, LanlafenRight nRight)
+        public static bool SEC_GetRight(LanlafenSubsystem nSys, LanlafenForm nForm, LanlafenRight nRight)
         {
             // Indexes 0 through 24 are all tried, so flag bits above bit 23 are never examined.
             // The native call runs only for indexes whose bit is present, and the loop stops at
