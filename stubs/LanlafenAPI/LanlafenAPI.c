@@ -56,17 +56,19 @@ static int copy_setting(const char *name, char *buffer)
     return value != NULL;
 }
 
-static const char *user_scope(int nUserId, int nWsId)
+/* kind keeps the stores apart: 'u' user-level options, 'd' the dashboard's, 'h' the host's
+   numbered ones. */
+static const char *user_scope(char kind, int nUserId, int nWsId)
 {
     static char scope[64];
-    snprintf(scope, sizeof scope, "%d:%d", nUserId, nWsId);
+    snprintf(scope, sizeof scope, "%c%d:%d", kind, nUserId, nWsId);
     return scope;
 }
 
 /* User-level options belong to the logged-on user; the others are shared by all users. */
 static const char *level_scope(int bUserLevel)
 {
-    return bUserLevel ? user_scope(GetLoggedOnUserId(), -1) : "all";
+    return bUserLevel ? user_scope('u', GetLoggedOnUserId(), 0) : "all";
 }
 
 static Option **find(const char *scope, const char *name)
@@ -230,53 +232,53 @@ int GetOptionValueAt(const char *OptionName, int bUserLevel, int nIndex, char *O
 
 int Dashboard_UpdateOptionValue(const char *OptionName, const char *OptionValue, int nUserId, int nWsId)
 {
-    return store(user_scope(nUserId, nWsId), OptionName, OptionValue, 0);
+    return store(user_scope('d', nUserId, nWsId), OptionName, OptionValue, 0);
 }
 
 int Dashboard_AppendOptionValue(const char *OptionName, const char *OptionValue, int nUserId, int nWsId)
 {
-    return store(user_scope(nUserId, nWsId), OptionName, OptionValue, 1);
+    return store(user_scope('d', nUserId, nWsId), OptionName, OptionValue, 1);
 }
 
 int Dashboard_DeleteOption(const char *OptionName, int nUserId, int nWsId)
 {
-    return delete_option(user_scope(nUserId, nWsId), OptionName);
+    return delete_option(user_scope('d', nUserId, nWsId), OptionName);
 }
 
 int Dashboard_DeleteOptionValue(const char *OptionName, const char *OptionValue, int nUserId, int nWsId)
 {
-    return delete_value(user_scope(nUserId, nWsId), OptionName, OptionValue);
+    return delete_value(user_scope('d', nUserId, nWsId), OptionName, OptionValue);
 }
 
 int Dashboard_DeleteOptionGroup(const char *OptionNameStart, int nUserId, int nWsId)
 {
-    return delete_group(user_scope(nUserId, nWsId), OptionNameStart);
+    return delete_group(user_scope('d', nUserId, nWsId), OptionNameStart);
 }
 
 int Dashboard_GetOptionValue(const char *OptionName, int nUserId, int nWsId, char *OptionValue)
 {
-    return fetch(user_scope(nUserId, nWsId), OptionName, 0, OptionValue);
+    return fetch(user_scope('d', nUserId, nWsId), OptionName, 0, OptionValue);
 }
 
 int Dashboard_GetOptionValueAt(const char *OptionName, int nUserId, int nWsId, int nIndex,
     char *OptionValue)
 {
-    return fetch(user_scope(nUserId, nWsId), OptionName, nIndex, OptionValue);
+    return fetch(user_scope('d', nUserId, nWsId), OptionName, nIndex, OptionValue);
 }
 
-/* The host's numbered options are kept per user, in a scope of their own. */
+/* The host's numbered options are kept per user. */
 int SetLanlafenOption(int nOptionId, const char *Value)
 {
     char name[16];
     snprintf(name, sizeof name, "%d", nOptionId);
-    return store(user_scope(GetLoggedOnUserId(), -2), name, Value, 0);
+    return store(user_scope('h', GetLoggedOnUserId(), 0), name, Value, 0);
 }
 
 int GetLanlafenUserOption(int nOptionId, int nUserId, char *sbValue)
 {
     char name[16];
     snprintf(name, sizeof name, "%d", nOptionId);
-    return fetch(user_scope(nUserId, -2), name, 0, sbValue);
+    return fetch(user_scope('h', nUserId, 0), name, 0, sbValue);
 }
 
 /* Every other export answers as a host that holds no data; a selection dialog selects nothing. */
