@@ -28,7 +28,10 @@ namespace DotNetPluginCommon
             // Only a null caption is replaced; an empty caption is shown as it is.
             if (Caption == null)
                 tmBox._caption = Resources.ErrorMessage;
-            return tmBox.ShowDialog(owner);
+            // A modal form is not disposed when it closes, so it is disposed here.
+            DialogResult result = tmBox.ShowDialog(owner);
+            tmBox.Dispose();
+            return result;
         }
         public static DialogResult Show(string Msg, string Caption, MessageBoxButtons DialogButtons)
         {
