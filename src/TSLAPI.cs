@@ -181,7 +181,7 @@ namespace DotNetPluginCommon
         /// <summary>
         /// Cdecl must match the native export; a mismatch corrupts the stack on return.
         /// </summary>
-        [DllImport("LanlafenAPI.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(LanlafenAPI.LanlafenAPIDll, CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl)]
         public static extern bool DoEditRec([MarshalAs(UnmanagedType.LPStr)] string DialogCaption,
                 Size Size,
                 [MarshalAs(UnmanagedType.LPStr)] string TableName,
@@ -199,7 +199,7 @@ namespace DotNetPluginCommon
         /// Counts such as nColWidthSize, nParamCount and nControlsInfoSize should equal the lengths
         /// of the arrays that follow them, since the native side sees only a pointer.
         /// </summary>
-        [DllImport("LanlafenAPI.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(LanlafenAPI.LanlafenAPIDll, CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl)]
         public static extern bool DoBrowser(int nSysId,
                 int nFormId,
                 [MarshalAs(UnmanagedType.LPStr)] string DialogCaption,
