@@ -9,14 +9,12 @@ namespace DotNetPluginCommon
         {
             // Each character becomes four hex digits, so 62 characters give 248, just under the
             // 256-character read buffer.
-            string strEncodedOptionValue = EncodeStringToHex(OptionValue);
-            return LanlafenAPI.UpdateOptionValue(OptionName, strEncodedOptionValue, bUserLevel);
+            return LanlafenAPI.UpdateOptionValue(OptionName, EncodeStringToHex(OptionValue), bUserLevel);
         }
 
         static public bool UnicodeAppendOptionValue(string OptionName, string OptionValue, bool bUserLevel)
         {
-            string strEncodedOptionValue = EncodeStringToHex(OptionValue);
-            return LanlafenAPI.AppendOptionValue(OptionName, strEncodedOptionValue, bUserLevel);
+            return LanlafenAPI.AppendOptionValue(OptionName, EncodeStringToHex(OptionValue), bUserLevel);
         }
 
         static public string UnicodeGetOptionValue(string OptionName, bool bUserLevel)
@@ -28,8 +26,7 @@ namespace DotNetPluginCommon
                 // null returned.
                 try
                 {
-                    string strOptionValue = DecodeStringFromHex(sb.ToString());
-                    return strOptionValue;
+                    return DecodeStringFromHex(sb.ToString());
                 }
                 catch
                 {
@@ -46,8 +43,7 @@ namespace DotNetPluginCommon
             {
                 try
                 {
-                    string strOptionValue = DecodeStringFromHex(sb.ToString());
-                    return strOptionValue;
+                    return DecodeStringFromHex(sb.ToString());
                 }
                 catch
                 {

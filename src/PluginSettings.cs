@@ -121,7 +121,7 @@ namespace DotNetPluginCommon
 
             // An empty string is cached for a missing option, unlike the Unicode getter, which
             // returns null.
-            _OptionValuesCache.Add(OptionName, string.Empty.ToString());
+            _OptionValuesCache.Add(OptionName, string.Empty);
             return string.Empty;
         }
 
